@@ -1,0 +1,36 @@
+using System.Windows;
+using System.Windows.Controls;
+using NationalInstruments.Controls;
+using Admx1001GUI.ViewModel;
+
+namespace Admx1001GUI.Views
+{
+    /// <summary>
+    /// Interaction logic for WaveformGraph.xaml
+    /// </summary>
+    public partial class WaveformGraph : UserControl
+    {
+        public WaveformGraph()
+        {
+            InitializeComponent();
+            // The event is static, so every WaveformGraph instance reacts to the same range
+            // change.
+            WaveformGraphViewModel.AxisRangeChanged += Vm_AxisRangeChanged;
+        }
+        private void Vm_AxisRangeChanged(object sender, WaveformGraphViewModel.AxisRangeChangedArgs e)
+        {
+            // True holds both axes at their current range; false makes them refit to the plotted
+            // data.
+            if (e.axisRange==true)
+            {
+                xAxis.Adjuster = RangeAdjuster.None;
+                yAxis.Adjuster = RangeAdjuster.None;
+            }
+            else
+            {
+                xAxis.Adjuster = RangeAdjuster.FitExactly;
+                yAxis.Adjuster = RangeAdjuster.FitExactly;
+            }
+        }
+    }
+}
