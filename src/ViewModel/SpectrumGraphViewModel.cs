@@ -60,6 +60,21 @@ namespace Admx1001GUI.ViewModel
             // Keeps the axis label in step with the unit the model used for this pass.
             MagnitudeText = string.Format("Magnitude ( {0} )",SpectralMeasurement.DisplayUnit.ToString());
         }
+        /// <summary>
+        /// Plots each pass of the shared spectrum model into the static Data collection, through
+        /// the dispatcher of the thread that creates this view model.
+        /// </summary>
+        public SpectrumGraphViewModel()
+        {
+            AdmxAcquistion = Admx1001Model.AdmxModel().acquisition;
+            SpectralMeasurement = Admx1001Model.SpectrumModel();
+            dispatcher = System.Windows.Threading.Dispatcher.CurrentDispatcher;
+            append = new Action<double[], double[]>(Data.Append);
+            clear = new Action(Data.Clear);
+            axisRangeArgs = new AxisRangeChangedArgs();
+            RangeTypes = new ObservableCollection<string>() { "Auto Range", "Fixed Range" };
+            SpectralMeasurement.processSamplesCompleted += SpectralMeasurement_processSamplesCompleted;
+        }
         public ObservableCollection<string> RangeTypes { get; set; }
         public string SelectedRangeType
         {

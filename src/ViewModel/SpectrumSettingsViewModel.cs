@@ -158,7 +158,7 @@ namespace Admx1001GUI.ViewModel
         {
             MagnitudeunitToolTip = "The magnitude unit of the plotted spectrum";
             WindowToolTip = "The type of windowing used before generating the spectrum";
-            SampleavgToolTip = "Currently unimplemented";
+            SampleavgToolTip = "The number of frames whose spectra are averaged";
             LogfrequencyToolTip = "Converts the frequency scale from linear to logarithmic";
         }
 

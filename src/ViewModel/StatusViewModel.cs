@@ -1,5 +1,5 @@
 using Admx1001;
-using Admx1001GUI.View;
+using Admx1001GUI.Views;
 using System;
 using System.ComponentModel;
 

@@ -1,6 +1,5 @@
 using Admx1001.Acquisition;
 using NationalInstruments.Controls;
-using NationalInstruments.Controls.Metro;
 using Admx1001;
 using System.ComponentModel;
 using System.Windows;
@@ -30,6 +29,21 @@ namespace Admx1001GUI.ViewModel
             {
                 this.axisRange = true;
             }
+        }
+        /// <summary>
+        /// Plots each pass of the shared spectrum model into the static Data collection, through
+        /// the dispatcher of the thread that creates this view model.
+        /// </summary>
+        public WaveformGraphViewModel()
+        {
+            AdmxAcquistion = Admx1001Model.AdmxModel().acquisition;
+            SpectralMeasurement = Admx1001Model.SpectrumModel();
+            dispatcher = System.Windows.Threading.Dispatcher.CurrentDispatcher;
+            append = new System.Action<double[], double[]>(Data.Append);
+            clear = new System.Action(Data.Clear);
+            axisRangeArgs = new AxisRangeChangedArgs();
+            RangeTypes = new ObservableCollection<string>() { "Auto Range", "Fixed Range" };
+            SpectralMeasurement.processSamplesCompleted += SpectralMeasurement_processSamplesCompleted;
         }
         public ObservableCollection<string> RangeTypes { get; set; }
         public string SelectedRangeType
