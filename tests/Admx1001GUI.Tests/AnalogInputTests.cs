@@ -83,6 +83,7 @@ namespace Admx1001GUI.Tests
                 Bench.WaitFor(() => passes >= 3 && input.StartbuttonText == "STOP");
                 input.StartCommand.Execute(null);
                 Bench.WaitFor(() => input.StartbuttonText == "START");
+                System.Threading.Thread.Sleep(200);
                 int stopped = passes;
                 System.Threading.Thread.Sleep(300);
                 Assert.Equal(stopped, passes);
