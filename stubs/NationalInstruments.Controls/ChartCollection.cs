@@ -1,11 +1,10 @@
 // Stand-in for the graph controls' data collection: it keeps the latest points up to its
 // capacity.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace NationalInstruments.Controls
 {
-    public class ChartCollection<TX, TY> : IEnumerable<KeyValuePair<TX, TY>>
+    public class ChartCollection<TX, TY>
     {
         private readonly int capacity;
         private readonly Queue<KeyValuePair<TX, TY>> points = new Queue<KeyValuePair<TX, TY>>();
@@ -33,16 +32,6 @@ namespace NationalInstruments.Controls
         public void Clear()
         {
             points.Clear();
-        }
-
-        public IEnumerator<KeyValuePair<TX, TY>> GetEnumerator()
-        {
-            return points.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 }
