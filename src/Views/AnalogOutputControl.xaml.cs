@@ -1,4 +1,8 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows.Controls;
+using Admx1001;
 
 namespace Admx1001GUI.Views
 {
@@ -14,5 +18,10 @@ namespace Admx1001GUI.Views
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// The board's magnitude units in enum order, handed to every tone control's unit list.
+        /// </summary>
+        public ObservableCollection<MagnitudeUnit> MagnitudeUnits { get; } = new ObservableCollection<MagnitudeUnit>(Enum.GetValues(typeof(MagnitudeUnit)).Cast<MagnitudeUnit>());
     }
 }
