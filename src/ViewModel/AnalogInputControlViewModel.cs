@@ -452,8 +452,8 @@ namespace Admx1001GUI.ViewModel
         /// <summary>
         /// Rebuilds the range list from the device gain table and keeps the selection by position,
         /// not by text. For example, if the third entry was selected before a unit change, the
-        /// third entry of the new table is selected afterwards. Exceptions are swallowed, so the
-        /// list may be left partly rebuilt.
+        /// third entry of the new table is selected afterwards. Exceptions are passed on to the
+        /// caller, which reports them; the list may be left partly rebuilt.
         /// </summary>
         private void SetGainTableToInputRange()
         {
@@ -481,7 +481,7 @@ namespace Admx1001GUI.ViewModel
             }
             catch(Exception e)
             {
-
+                throw;
             }
         }
 

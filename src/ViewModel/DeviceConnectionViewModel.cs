@@ -139,6 +139,17 @@ namespace Admx1001GUI.ViewModel
                 ConnectButtonText = "Disconnected";
                 ButtonState = false;
             }
+            try
+            {
+                if (initFailed)
+                {
+                    AdmxSdp.Disconnect();
+                }
+            }
+            catch (Exception e)
+            {
+                DeviceStatus = e.Message.ToString();
+            }
 
             TokenSource = new CancellationTokenSource();
             CancellationToken cancellationToken = TokenSource.Token;

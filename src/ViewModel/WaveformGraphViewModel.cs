@@ -11,7 +11,7 @@ namespace Admx1001GUI.ViewModel
     /// Plots the captured waveform. The point collection and the range event are static, so every
     /// instance shares them.
     /// </summary>
-    class WaveformGraphViewModel
+    class WaveformGraphViewModel : INotifyPropertyChanged
     {
         Admx1001.Acquisition.Acquisition AdmxAcquistion;
         private Measurement.Spectrum SpectralMeasurement;

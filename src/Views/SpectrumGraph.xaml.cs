@@ -14,9 +14,10 @@ namespace Admx1001GUI.Views
         public SpectrumGraph()
         {
             InitializeComponent();
-            // The event is static, so every SpectrumGraph instance reacts to the same range
-            // change.
-            SpectrumGraphViewModel.AxisRangeChanged += Vm_AxisRangeChanged;
+            // The event is static, so every loaded SpectrumGraph instance reacts to the same range
+            // change. The handler is detached on unload, so a removed graph is not kept alive.
+            Loaded += (sender, e) => SpectrumGraphViewModel.AxisRangeChanged += Vm_AxisRangeChanged;
+            Unloaded += (sender, e) => SpectrumGraphViewModel.AxisRangeChanged -= Vm_AxisRangeChanged;
         }
         private void Vm_AxisRangeChanged(object sender, SpectrumGraphViewModel.AxisRangeChangedArgs e)
         {

@@ -13,9 +13,10 @@ namespace Admx1001GUI.Views
         public WaveformGraph()
         {
             InitializeComponent();
-            // The event is static, so every WaveformGraph instance reacts to the same range
-            // change.
-            WaveformGraphViewModel.AxisRangeChanged += Vm_AxisRangeChanged;
+            // The event is static, so every loaded WaveformGraph instance reacts to the same range
+            // change. The handler is detached on unload, so a removed graph is not kept alive.
+            Loaded += (sender, e) => WaveformGraphViewModel.AxisRangeChanged += Vm_AxisRangeChanged;
+            Unloaded += (sender, e) => WaveformGraphViewModel.AxisRangeChanged -= Vm_AxisRangeChanged;
         }
         private void Vm_AxisRangeChanged(object sender, WaveformGraphViewModel.AxisRangeChangedArgs e)
         {
