@@ -20,7 +20,7 @@ namespace Admx1001GUI.UserControls
             // Any failure to start a mail handler is swallowed, so the click quietly does nothing.
             try
             {
-                Process.Start(new ProcessStartInfo("mailto:support@vendor.example?subject=" + "ADMX1001 user feedback".ToString()));
+                Process.Start(new ProcessStartInfo("mailto:support@vendor.example?subject=" + "ADMX1001 user feedback"));
                 // Marked handled only when the mail client started.
                 e.Handled = true;
             }

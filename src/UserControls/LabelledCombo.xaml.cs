@@ -55,7 +55,7 @@ namespace Admx1001GUI.UserControls
         /// </summary>
         public object SelectedItem
         {
-            get { return (object)GetValue(MySelectedItemProperty); }
+            get { return GetValue(MySelectedItemProperty); }
             set { SetValue(MySelectedItemProperty, value); }
         }
 

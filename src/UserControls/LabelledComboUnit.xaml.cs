@@ -66,7 +66,7 @@ namespace Admx1001GUI.UserControls
 
         public object SelectedItem
         {
-            get { return (object)GetValue(MySelectedItemProperty); }
+            get { return GetValue(MySelectedItemProperty); }
             set { SetValue(MySelectedItemProperty, value); }
         }
 
@@ -78,7 +78,7 @@ namespace Admx1001GUI.UserControls
 
         public object SelectedUnit
         {
-            get { return (object)GetValue(MySelectedUnitProperty); }
+            get { return GetValue(MySelectedUnitProperty); }
             set { SetValue(MySelectedUnitProperty, value); }
         }
         public string ToolTipContent

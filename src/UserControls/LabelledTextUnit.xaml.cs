@@ -64,7 +64,7 @@ namespace Admx1001GUI.UserControls
 
         public object SelectedUnit
         {
-            get { return (object)GetValue(MySelectedUnitProperty); }
+            get { return GetValue(MySelectedUnitProperty); }
             set { SetValue(MySelectedUnitProperty, value); }
         }
 

@@ -587,7 +587,7 @@ namespace Admx1001GUI.ViewModel
             int gain = Convert.ToInt32(AdmxAcquistion.GainMode);
             // GainMode is a position in the gain table. For example, GainMode 1 selects the second
             // listed range.
-            SelectedInputRange = InputRanges[gain].ToString();
+            SelectedInputRange = InputRanges[gain];
 
             FilterTypes = new ObservableCollection<Admx1001.Filter>();
             FilterTypes.Clear();
@@ -749,7 +749,7 @@ namespace Admx1001GUI.ViewModel
                         }
                         catch (Exception e)
                         {
-                            result = "SelectedMagnitudeUnit " + e.Message.ToString();
+                            result = "SelectedMagnitudeUnit " + e.Message;
                         }
                         break;
                     case "SelectedInputRange":
@@ -763,7 +763,7 @@ namespace Admx1001GUI.ViewModel
                         }
                         catch (Exception e)
                         {
-                            result = "SelectedInputRange " + e.Message.ToString();
+                            result = "SelectedInputRange " + e.Message;
                         }
                         break;
                     case "SelectedFilterType":
@@ -774,7 +774,7 @@ namespace Admx1001GUI.ViewModel
                         }
                         catch (Exception e)
                         {
-                            result = "SelectedFilterType " + e.Message.ToString();
+                            result = "SelectedFilterType " + e.Message;
                         }
                         break;
                     case "SelectedDataRate":
@@ -804,7 +804,7 @@ namespace Admx1001GUI.ViewModel
                         }
                         catch (Exception e)
                         {
-                            result = "SelectedDataRate " + e.Message.ToString();
+                            result = "SelectedDataRate " + e.Message;
                         }
 
                         break;
@@ -818,7 +818,7 @@ namespace Admx1001GUI.ViewModel
                         }
                         catch (Exception e)
                         {
-                            result = "AcquisitionDelay " + e.Message.ToString();
+                            result = "AcquisitionDelay " + e.Message;
                         }
                         break;
 
@@ -829,7 +829,7 @@ namespace Admx1001GUI.ViewModel
                         }
                         catch (Exception e)
                         {
-                            result = "IsTriggeredAcqusition " + e.Message.ToString();
+                            result = "IsTriggeredAcqusition " + e.Message;
                         }
                         break;
 
@@ -840,7 +840,7 @@ namespace Admx1001GUI.ViewModel
                         }
                         catch (Exception e)
                         {
-                            result = "IsContinuousAcqusition " + e.Message.ToString();
+                            result = "IsContinuousAcqusition " + e.Message;
                         }
                         break;
 
@@ -852,7 +852,7 @@ namespace Admx1001GUI.ViewModel
                         }
                         catch (Exception e)
                         {
-                            result = "AcquisitionLength " + e.Message.ToString();
+                            result = "AcquisitionLength " + e.Message;
                         }
                         break;
 

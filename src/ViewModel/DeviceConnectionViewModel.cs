@@ -134,7 +134,7 @@ namespace Admx1001GUI.ViewModel
             catch (Exception e)
             {
                 initFailed = true;
-                DeviceStatus = e.Message.ToString();
+                DeviceStatus = e.Message;
                 ImageSource = "../Images/pwr_red_notext.png";
                 ConnectButtonText = "Disconnected";
                 ButtonState = false;
@@ -148,7 +148,7 @@ namespace Admx1001GUI.ViewModel
             }
             catch (Exception e)
             {
-                DeviceStatus = e.Message.ToString();
+                DeviceStatus = e.Message;
             }
 
             TokenSource = new CancellationTokenSource();
@@ -193,7 +193,7 @@ namespace Admx1001GUI.ViewModel
                 catch (Exception e)
                 {
 
-                    DeviceStatus = e.Message.ToString();
+                    DeviceStatus = e.Message;
                     if (ImageSource == "../Images/pwr_green_notext.png")
                     {
                         ImageSource = "../Images/pwr_green_notext.png";
@@ -215,7 +215,7 @@ namespace Admx1001GUI.ViewModel
                 }
                 catch (Exception e)
                 {
-                    DeviceStatus = e.Message.ToString();
+                    DeviceStatus = e.Message;
                 }
             });
         }

@@ -58,7 +58,7 @@ namespace Admx1001GUI.ViewModel
             // axis.
             dispatcher.BeginInvoke(append, SpectralMeasurement.SpectralWaveformFrequency, SpectralMeasurement.SpectralWaveform);
             // Keeps the axis label in step with the unit the model used for this pass.
-            MagnitudeText = string.Format("Magnitude ( {0} )",SpectralMeasurement.DisplayUnit.ToString());
+            MagnitudeText = string.Format("Magnitude ( {0} )",SpectralMeasurement.DisplayUnit);
         }
         /// <summary>
         /// Plots each pass of the shared spectrum model into the static Data collection, through

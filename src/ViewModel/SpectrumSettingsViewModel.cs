@@ -183,7 +183,7 @@ namespace Admx1001GUI.ViewModel
                         }
                         catch (Exception e)
                         {
-                            errorMessage = "SelectedMagnitudeUnit " + e.Message.ToString();
+                            errorMessage = "SelectedMagnitudeUnit " + e.Message;
                         }
                         break;
                     case "SelectedWindowType":
@@ -193,7 +193,7 @@ namespace Admx1001GUI.ViewModel
                         }
                         catch (Exception e)
                         {
-                            errorMessage = "SelectedWindowType " + e.Message.ToString();
+                            errorMessage = "SelectedWindowType " + e.Message;
                         }
                         break;
                     case "SamplesToAverage":
@@ -206,7 +206,7 @@ namespace Admx1001GUI.ViewModel
                         }
                         catch (Exception e)
                         {
-                            errorMessage = "SamplesToAverage " + e.Message.ToString();
+                            errorMessage = "SamplesToAverage " + e.Message;
                         }
                         break;
                     case "IsLogScale":
@@ -216,7 +216,7 @@ namespace Admx1001GUI.ViewModel
                         }
                         catch (Exception e)
                         {
-                            errorMessage = "IsLogScale " + e.Message.ToString();
+                            errorMessage = "IsLogScale " + e.Message;
                         }
                         break;
                 }

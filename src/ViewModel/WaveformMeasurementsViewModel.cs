@@ -218,7 +218,7 @@ namespace Admx1001GUI.ViewModel
                         {
                             // A rejected unit leaves the amplitude text as it was and shows the
                             // exception message on the unit selector.
-                            errorMessage = "SelectedAmplitudeUnit " + e.Message.ToString();
+                            errorMessage = "SelectedAmplitudeUnit " + e.Message;
                         }
                         break;
                     default:
