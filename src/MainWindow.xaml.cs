@@ -25,8 +25,6 @@ namespace Admx1001GUI
         private bool isNotificationVisible;
         public MainWindow()
         {
-
-        Admx1001.Admx admxObject = new Admx1001.Admx();
             InitializeComponent();
             // XAML bindings in this window resolve against the window's own properties.
             this.DataContext = this;

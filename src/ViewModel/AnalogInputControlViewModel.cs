@@ -457,31 +457,24 @@ namespace Admx1001GUI.ViewModel
         /// </summary>
         private void SetGainTableToInputRange()
         {
-            try
+            // Stays -1 when the current text is not in the list. In that case no selection is
+            // restored after the rebuild.
+            int index = -1;
+            double[] gainArray = AdmxAcquistion.GainTable;
+
+            if (InputRanges.IndexOf(SelectedInputRange) != -1)
             {
-                // Stays -1 when the current text is not in the list. In that case no selection is
-                // restored after the rebuild.
-                int index = -1;
-                double[] gainArray = AdmxAcquistion.GainTable;
-
-                if (InputRanges.IndexOf(SelectedInputRange) != -1)
-                {
-                    index = InputRanges.IndexOf(SelectedInputRange);
-                }
-                InputRanges.Clear();
-                foreach (var unit in gainArray)
-                {
-                    InputRanges.Add(unit.ToString());
-                }
-
-                if (InputRanges.Any() && index >= 0)
-                {
-                    SelectedInputRange = InputRanges[index];
-                }
+                index = InputRanges.IndexOf(SelectedInputRange);
             }
-            catch(Exception e)
+            InputRanges.Clear();
+            foreach (var unit in gainArray)
             {
-                throw;
+                InputRanges.Add(unit.ToString());
+            }
+
+            if (InputRanges.Any() && index >= 0)
+            {
+                SelectedInputRange = InputRanges[index];
             }
         }
 
