@@ -467,9 +467,9 @@ namespace Admx1001GUI.ViewModel
                 index = InputRanges.IndexOf(SelectedInputRange);
             }
             InputRanges.Clear();
-            foreach (var unit in gainArray)
+            foreach (var gain in gainArray)
             {
-                InputRanges.Add(unit.ToString());
+                InputRanges.Add(gain.ToString());
             }
 
             if (InputRanges.Any() && index >= 0)

@@ -37,11 +37,11 @@ namespace Admx1001GUI.ViewModel
             // it.
             SelectedMagnitudeUnit = this.SpectralMeasurement.DisplayUnit;
 
-            WindowsTypeUnits = new ObservableCollection<Measurement.WindowType>();
-            WindowsTypeUnits.Clear();
-            foreach (Measurement.WindowType unit in Enum.GetValues(typeof(Measurement.WindowType)))
+            WindowTypes = new ObservableCollection<Measurement.WindowType>();
+            WindowTypes.Clear();
+            foreach (Measurement.WindowType windowType in Enum.GetValues(typeof(Measurement.WindowType)))
             {
-                this.WindowsTypeUnits.Add(unit);
+                this.WindowTypes.Add(windowType);
             }
             SelectedWindowType = this.SpectralMeasurement.WindowingType;
             IsLogScale = this.SpectralMeasurement.IsLogScale;
@@ -53,7 +53,7 @@ namespace Admx1001GUI.ViewModel
         }
 
         public ObservableCollection<Measurement.MagUnit> MagnitudeUnits { get; set; }
-        public ObservableCollection<Measurement.WindowType> WindowsTypeUnits { get; set; }
+        public ObservableCollection<Measurement.WindowType> WindowTypes { get; set; }
         public Measurement.MagUnit SelectedMagnitudeUnit
         {
             get
